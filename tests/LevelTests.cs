@@ -58,14 +58,14 @@ public class LevelTests
     }
 
     [Fact]
-    public void HazardEndsTheGameAndHidesThePlayer()
+    public void HazardEndsTheGameAndHidesThePlayerUntilTheLevelStartsAgain()
     {
         Program.Load(1);
-        Frames("l", 6);
-        Assert.Equal("Game", GameManager.GameStatus());
-        Program.Frame("l");
+        Frames("l", 7);
         Assert.Equal("GameOver", GameManager.GameStatus());
         Assert.False(Program.player.GetComponent<SpriteRenderer>().enabled);
+        Program.Load(1);
+        Assert.Equal("Game", GameManager.GameStatus());
     }
 
     [Fact]
