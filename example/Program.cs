@@ -88,12 +88,12 @@ public static class Program
 
         Rigidbody2D body = player.GetComponent<Rigidbody2D>();
         body.velocity.y -= 9.8f * Time.deltaTime;
-        Transform position = player.transform;
-        position.position.x += body.velocity.x * Time.deltaTime;
-        position.position.y += body.velocity.y * Time.deltaTime;
-        if (position.position.y < 0)
+        Transform transform = player.transform;
+        transform.position.x += body.velocity.x * Time.deltaTime;
+        transform.position.y += body.velocity.y * Time.deltaTime;
+        if (transform.position.y < 0)
         {
-            position.position.y = 0;
+            transform.position.y = 0;
             body.velocity.y = 0;
         }
         if (Enters(hazard, ref onHazard))
