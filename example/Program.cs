@@ -77,9 +77,9 @@ public static class Program
         List<Touch> touches = new List<Touch>();
         foreach (char key in keys)
         {
-            Vector2 button = key == 'l' ? buttons.leftPos : key == 'r' ? buttons.rightPos : buttons.jumpPos;
             if ("lrj".IndexOf(key) >= 0)
             {
+                Vector2 button = key == 'l' ? buttons.leftPos : key == 'r' ? buttons.rightPos : buttons.jumpPos;
                 touches.Add(new Touch { position = new Vector2(button.x + 30, button.y), phase = key == 'j' ? TouchPhase.Began : TouchPhase.Stationary });
             }
         }
