@@ -110,11 +110,11 @@ public class GetColorFree : MonoBehaviour
     /// </summary>
     void GetEmissiveColorUpdate()
     {
-        if ((text != null))
+        if (text != null)
         {
             text.CrossFadeColor(color, 1, true, true);
         }
-        if ((image != null))
+        if (image != null)
         {
             image.CrossFadeColor(color, 1, true, true);
         }
@@ -125,11 +125,11 @@ public class GetColorFree : MonoBehaviour
     /// </summary>
     void GetNoEmissiveColorUpdate()
     {
-        if ((text != null))
+        if (text != null)
         {
             text.CrossFadeColor(Color.white, 1, true, true);
         }
-        if ((image != null))
+        if (image != null)
         {
             image.CrossFadeColor(Color.white, 1, true, true);
         }
