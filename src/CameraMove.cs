@@ -23,34 +23,34 @@ public class CameraMove : MonoBehaviour
         if (player != null && !player.GetComponent<SpriteRenderer>().IsVisibleFrom(Camera.main) && GameManager.GameStatus()!="GameOver")
         {
             print("Проврка вне камеры");
-            Vector3 screenBounds0 = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0));
-            Vector3 screenBounds1 = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
+            Vector3 screenMin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0));
+            Vector3 screenMax = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
 
             // Visible area size in world units. Example: 20 wide, camera x 0, player x 12 gives 12
             // > 10, so the camera moves to x 20.
-            Vector3 screenBounds2 = new Vector3(Mathf.Abs(screenBounds1.x - screenBounds0.x), Mathf.Abs(screenBounds1.y - screenBounds0.y), Mathf.Abs(screenBounds1.z - screenBounds0.z));
+            Vector3 screenSize = new Vector3(Mathf.Abs(screenMax.x - screenMin.x), Mathf.Abs(screenMax.y - screenMin.y), Mathf.Abs(screenMax.z - screenMin.z));
             // At most one screen per axis per frame; a player further away is reached over
             // following frames.
-            if (Mathf.Abs(transform.position.x - player.transform.position.x) > screenBounds2.x / 2)
+            if (Mathf.Abs(transform.position.x - player.transform.position.x) > screenSize.x / 2)
             {
                 if (transform.position.x - player.transform.position.x < 0)
                 {
-                    transform.position = new Vector3(transform.position.x + screenBounds2.x, transform.position.y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x + screenSize.x, transform.position.y, transform.position.z);
                 }
                 else
                 {
-                    transform.position = new Vector3(transform.position.x - screenBounds2.x, transform.position.y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x - screenSize.x, transform.position.y, transform.position.z);
                 }
             }
-            if (Mathf.Abs(transform.position.y - player.transform.position.y) > screenBounds2.y / 2)
+            if (Mathf.Abs(transform.position.y - player.transform.position.y) > screenSize.y / 2)
             {
                 if (transform.position.y - player.transform.position.y < 0)
                 {
-                    transform.position = new Vector3(transform.position.x, transform.position.y + screenBounds2.y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x, transform.position.y + screenSize.y, transform.position.z);
                 }
                 else
                 {
-                    transform.position = new Vector3(transform.position.x, transform.position.y - screenBounds2.y, transform.position.z);
+                    transform.position = new Vector3(transform.position.x, transform.position.y - screenSize.y, transform.position.z);
                 }
             }
 
